@@ -1,0 +1,8 @@
+namespace Website_Plagiarism_Checker
+{
+	public class LinkedInDataObject
+	{
+		public bool errorOccured;
+		public int LinkedInShareCount { get; set; }
+	}
+}
