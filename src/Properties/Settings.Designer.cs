@@ -97,5 +97,17 @@ namespace Website_Plagiarism_Checker.Properties {
                 this["WebsiteAddress"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.google.com/search")]
+        public string GoogleSearchAddress {
+            get {
+                return ((string)(this["GoogleSearchAddress"]));
+            }
+            set {
+                this["GoogleSearchAddress"] = value;
+            }
+        }
     }
 }
