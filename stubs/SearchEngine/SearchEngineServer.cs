@@ -1,6 +1,7 @@
 // Stand-in for Google's search page and for the websites on the web, so the plagiarism check runs offline.
 // One HttpListener on the port answers every host name: a page from SITES_FOLDER/<host>/<path>, and at /search
-// the pages of all hosts whose visible text holds the words in the query's quotes, in the markup of Google's results.
+// the pages of all hosts whose visible text holds the words in the query's quotes, in the markup of Google's results
+// (links in Google's relative redirect form, /url?q=ADDRESS&sa=...).
 using System;
 using System.IO;
 using System.Linq;
@@ -113,7 +114,7 @@ namespace SearchEngine
 				}
 				var title = doc.DocumentNode.SelectSingleNode("//title");
 
-				results.Append("<div class=\"g\"><div class=\"rc\"><h3 class=\"r\"><a href=\"http://" + host + ":" + Port + path + "\">"
+				results.Append("<div class=\"g\"><div class=\"rc\"><h3 class=\"r\"><a href=\"/url?q=http://" + host + ":" + Port + path + "&amp;sa=U\">"
 					+ WebUtility.HtmlEncode(title == null ? path : WebUtility.HtmlDecode(title.InnerText)) + "</a></h3></div>"
 					+ "<span class=\"st\">&hellip; <em>" + WebUtility.HtmlEncode(words) + "</em> &hellip;</span></div>\n");
 			}

@@ -84,5 +84,16 @@ namespace Website_Plagiarism_Checker.Tests
 			Assert.False(search.ErrorHasOccured);
 			Assert.Empty(search.ListOfWebsites);
 		}
+
+		[Fact]
+		public void SearchingTheSameTextAgainGivesTheNextPageOfResults()
+		{
+			var search = new GoogleScrapeForMatchingContent { keyword = "\"The compost heap by the gate\"", AmountOfResults = 1 };
+			search.GoogleStartGrab();
+			Assert.Equal("http://127.0.0.1:" + Port + "/", Assert.Single(search.ListOfWebsites).ResultURL);
+
+			search.GoogleStartGrab();
+			Assert.Equal(Site, Assert.Single(search.ListOfWebsites).ResultURL);
+		}
 	}
 }
