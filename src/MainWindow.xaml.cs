@@ -24,7 +24,7 @@ namespace Website_Plagiarism_Checker
     /// </summary>
     public partial class MainWindow
     {
-        public CancellationTokenSource tokenSource2 = new CancellationTokenSource();
+        public CancellationTokenSource tokenSource = new CancellationTokenSource();
         public CancellationToken ct = new CancellationToken();
         public List<string> PagesToIgnore = new List<string>();
         public List<string> ChecksToIgnore = new List<string>();
@@ -105,9 +105,8 @@ namespace Website_Plagiarism_Checker
                         return;
 
                     });
-                };
+                }
             });
-            ;
         }
 
         private void visitWebPage(object sender, RoutedEventArgs e)
@@ -151,9 +150,8 @@ namespace Website_Plagiarism_Checker
 
         private void OpenURL(object sender, RoutedEventArgs e)
         {
-            var thisProblem = (PlagiarismCheckResultObject)((Button)sender).DataContext;
-            var test = new Hyperlink { NavigateUri = new Uri(thisProblem.URLAddress) };
-            Process.Start(test.NavigateUri.ToString());
+            var thisResult = (PlagiarismCheckResultObject)((Button)sender).DataContext;
+            Process.Start(new Uri(thisResult.URLAddress).ToString());
             ResultsGrid.UnselectAllCells();
             ResultsGrid.Items.Refresh();
         }
@@ -167,7 +165,7 @@ namespace Website_Plagiarism_Checker
             ResultsGrid.Items.Clear();
             PagesCrawledCounter = 0;
             var UrlsLeftToProcess = new List<URLsToCheckObject>();
-            tokenSource2 = new CancellationTokenSource();
+            tokenSource = new CancellationTokenSource();
 
             string host = "";
             if (!WebsiteURLTextBox.Text.ToLower().StartsWith("http"))
@@ -223,14 +221,14 @@ namespace Website_Plagiarism_Checker
                         int tryCounter = 0;
                         while (true)
                         {
-                            if (tokenSource2.IsCancellationRequested)
+                            if (tokenSource.IsCancellationRequested)
                             {
                                 Logger.AddToActivityLog("Tasks stopped by user.");
                                 GUIManager.EnableGUIForRun();
                                 Logger.LoggerOn = false;
                                 return;
                             }
-                            var ViralInspector = new Checker();
+                            var PageChecker = new Checker();
                             URLsToCheckObject thisURLToCheck = null;
                             lock (UrlsToCrawl)
                             {
@@ -252,7 +250,7 @@ namespace Website_Plagiarism_Checker
                                 }
                             }
                             Logger.AddToActivityLog("Checking " + thisURLToCheck.URLAddress +"....");
-                            var resultOfThisCheck =  ViralInspector.PerformCheckOnURL(thisURLToCheck,this);
+                            var resultOfThisCheck =  PageChecker.PerformCheckOnURL(thisURLToCheck,this);
                             PagesCrawledCounter++;
                             resultOfThisCheck.URLID = PagesCrawledCounter;
                       
@@ -283,7 +281,7 @@ namespace Website_Plagiarism_Checker
                                 PlagiarismLinksChecked += resultOfThisCheck.PlagiarismCheckResult.LinksChecked;
                                 foreach (var thisResult in resultOfThisCheck.PlagiarismCheckResult.PageChecks)
                                 {
-                                    InsertSQLProblemIntoDataGrid(thisResult);
+                                    InsertPageCheckIntoDataGrid(thisResult);
                                 }
                             }
                         }
@@ -303,13 +301,13 @@ namespace Website_Plagiarism_Checker
                             break;
                         }
                     }
-                    if (tokenSource2.IsCancellationRequested)
+                    if (tokenSource.IsCancellationRequested)
                     {
                         foundAnotherTaskStillRunning = false;
                     }
                     EndOfCheck = !foundAnotherTaskStillRunning;
                 }
-                if (tokenSource2.IsCancellationRequested)
+                if (tokenSource.IsCancellationRequested)
                 {
                     Logger.AddToActivityLog("Task stopped by user.");
                 }
@@ -319,7 +317,7 @@ namespace Website_Plagiarism_Checker
                     Logger.AddToActivityLog("Search complete.");
                 }
                 GUIManager.EnableGUIForRun();
-            }, tokenSource2.Token);
+            }, tokenSource.Token);
 
 
             Task.Run(() =>
@@ -330,7 +328,7 @@ namespace Website_Plagiarism_Checker
                 {
                     Thread.Sleep(500);
 
-                    if (tokenSource2.IsCancellationRequested)
+                    if (tokenSource.IsCancellationRequested)
                     {
                         Logger.AddToActivityLog("Tasks stopped by user.");
                         return;
@@ -370,7 +368,7 @@ namespace Website_Plagiarism_Checker
                     });
                 }
 
-            }, tokenSource2.Token);
+            }, tokenSource.Token);
         }
 
 
@@ -380,26 +378,26 @@ namespace Website_Plagiarism_Checker
         {
             Logger.AddToActivityLog("Tasks stopped by user");
             Logger.LoggerOn = false;
-            tokenSource2.Cancel();
+            tokenSource.Cancel();
             GUIManager.EnableGUIForRun();
         }
 
         private void Details(object sender, RoutedEventArgs e)
         {
-            var thisProblem = (PlagiarismCheckResultObject)((Button)sender).DataContext;
+            var thisResult = (PlagiarismCheckResultObject)((Button)sender).DataContext;
 
             ResultsGrid.UnselectAllCells();
             ResultsGrid.Items.Refresh();
         }
 
-        private void InsertSQLProblemIntoDataGrid(PlagiarismPageChecks LinkProblem)
+        private void InsertPageCheckIntoDataGrid(PlagiarismPageChecks PageCheck)
         {
             lock (GUIManager.LockGUI)
             {
                 Application.Current.Dispatcher.Invoke(() =>
                 {
-                    LinkProblem.ID = (ResultsGrid.Items.Count + 1);
-                    ResultsGrid.Items.Insert(0, LinkProblem);
+                    PageCheck.ID = (ResultsGrid.Items.Count + 1);
+                    ResultsGrid.Items.Insert(0, PageCheck);
                     ResultsGrid.Items.Refresh();
                 });
             }
