@@ -214,7 +214,7 @@ namespace Website_Plagiarism_Checker
                     ".hk", ".ne", ".bi", ".nc", ".bh", ".bg", ".na", ".bf", ".be", ".my", ".mx", ".hm", ".bb", ".hn", ".mw", ".mv", ".mu", 
                     ".mt", ".ba", ".ms", ".mr", ".hr", ".mq", ".mp", ".az", ".ax", ".aw", ".mo", ".ht", ".mn", ".ml", ".mk", ".mh", ".mg", 
                     ".me", ".md", ".mc", ".ma", ".au", ".ly", ".lv", ".lu", ".at", ".as", ".lt", ".ls", ".lr", ".lk", ".hu", ".id", ".ac" };
-                if (source[source.Length - 1] == char.Parse("/"))
+                if (source[source.Length - 1] == '/')
                 {
                     source = source.Remove(source.Length - 1);
                 }
